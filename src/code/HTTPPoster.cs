@@ -22,9 +22,11 @@ namespace Excel2SMS.code
         public static String myNameValueRequest(String url, NameValueCollection nvc)
         {
             // UploadValues sends a form-encoded POST. The reply bytes are read as UTF-8.
-            WebClient client = new WebClient();
-            var response = client.UploadValues(url, nvc);
-            return Encoding.UTF8.GetString(response);
+            using (WebClient client = new WebClient())
+            {
+                var response = client.UploadValues(url, nvc);
+                return Encoding.UTF8.GetString(response);
+            }
         }
 
         public static String sendSMSXML(String url, String data)
@@ -32,10 +34,12 @@ namespace Excel2SMS.code
             // With ASCII encoding, characters outside 7-bit ASCII become '?'. That is why message
             // text goes through ConvertASCII first.
             var toBytes = Encoding.ASCII.GetBytes(data);
-            WebClient client = new WebClient();
-            var response = client.UploadData(url, toBytes);
-            string result = Encoding.ASCII.GetString(response);
-            return result;
+            using (WebClient client = new WebClient())
+            {
+                var response = client.UploadData(url, toBytes);
+                string result = Encoding.ASCII.GetString(response);
+                return result;
+            }
         }
 
         /// <summary>
@@ -45,10 +49,12 @@ namespace Excel2SMS.code
         public static String sendXMLUTF8(String url, String data)
         {
             var toBytes = Encoding.UTF8.GetBytes(data);
-            WebClient client = new WebClient();
-            var response = client.UploadData(url, toBytes);
-            var result = Encoding.UTF8.GetString(response);
-            return result;
+            using (WebClient client = new WebClient())
+            {
+                var response = client.UploadData(url, toBytes);
+                var result = Encoding.UTF8.GetString(response);
+                return result;
+            }
         }
 
         public static String myWebRequest(Method method, String url, String postData)
@@ -109,11 +115,10 @@ namespace Excel2SMS.code
             }
             finally
             {
-                // GetResponse is called a second time here just to close the stream.
-                request.GetResponse().GetResponseStream().Close();
-                // If the first GetResponse throws, responseReader is still null at this point, and
-                // Close raises NullReferenceException, which hides the original error.
-                responseReader.Close();
+                // Closing the reader closes the response stream. If GetResponse threw, there is no
+                // reader, and the original error goes on to the caller.
+                if (responseReader != null)
+                    responseReader.Close();
                 responseReader = null;
             }
 

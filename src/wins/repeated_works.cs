@@ -244,9 +244,11 @@ namespace Excel2SMS.wins
                 }
             }
             catch { }
-            // If the combo box is empty, setting SelectedIndex to 0 throws
-            // ArgumentOutOfRangeException.
-            this._columns.SelectedIndex = 0;
+            // If the header read failed, the combo box is empty and there is nothing to select.
+            if (this._columns.Items.Count > 0)
+            {
+                this._columns.SelectedIndex = 0;
+            }
             this._tp.Visible = false;
             _ts.Text = languageCnt.getValue("Excel Sütun adları okuma işlemi tamamlandı.");
         }
@@ -269,6 +271,8 @@ namespace Excel2SMS.wins
             else
             {
                 this._tp.Visible = true;
+                // DoEvents runs during the scan, so the button is off until it ends.
+                this._workButton.Enabled = false;
                 int rowCount = usedRange.Rows.Count, rw;
                 Microsoft.Office.Interop.Excel.Range rr = (Microsoft.Office.Interop.Excel.Range)usedRange.Rows;
                 // The header row is row 1 and is scanned like any other row, so it only matches a
@@ -331,6 +335,7 @@ namespace Excel2SMS.wins
                 _ts.Text = string.Format(languageCnt.getValue("repeated-select-ok", "Mükkerer Kayıtlar Düzenlendi, Toplam Mükerrer Kayıt Sayısı :{0}"), repeatedRow);
                 MessageBox.Show(_ts.Text);
                 _tp.Visible = false;
+                _workButton.Enabled = true;
             }
 
         }

@@ -75,9 +75,11 @@ namespace Excel2SMS.wins
 			catch
 			{
 			}
-			// If the sheet is empty or the header read failed, the list has no items and setting
-			// index 0 throws.
-			this._columns.SelectedIndex = 0;
+			// If the header read failed, the list has no items and there is nothing to select.
+			if (this._columns.Items.Count > 0)
+			{
+				this._columns.SelectedIndex = 0;
+			}
 			this._tp.Visible = false;
 			this._ts.Text = this.languageCnt.getValue("Excel Sütun adları okuma işlemi tamamlandı.");
 		}
@@ -86,6 +88,8 @@ namespace Excel2SMS.wins
 		{
 			Range usedRange = ((Worksheet)ExcelAddIn1.Globals.ThisAddIn.Application.ActiveSheet).UsedRange;
 			int count = usedRange.Rows.Count;
+			// DoEvents runs before the message, so the button is off until the message is closed.
+			this._workButton.Enabled = false;
 			// Selected index plus one gives the column number within the used range, not the
 			// sheet; xlYes keeps the header row out of the comparison.
 			usedRange.RemoveDuplicates(this._columns.SelectedIndex + 1, XlYesNoGuess.xlYes);
@@ -97,6 +101,7 @@ namespace Excel2SMS.wins
 			int num = usedRange.Rows.Count;
 			int num1 = count - num;
 			MessageBox.Show(string.Format(this.languageCnt.getValue("remove-repeadted-ok", "Mükerrer kayıtlar silindi, Toplam Silinen kayıt sayısı : {0}"), num1));
+			this._workButton.Enabled = true;
 		}
 
 		protected override void Dispose(bool disposing)
