@@ -65,10 +65,10 @@ namespace Excel2SMS.wins
 			{
 				// The first row of the used range is taken as the header, so each of its cells
 				// becomes one choice in the column list.
-				Range item = (Range)activeSheet.UsedRange.Rows[1, Missing.Value];
-				for (int i = 1; i <= item.Cells.Count; i++)
+				Range headerRow = (Range)activeSheet.UsedRange.Rows[1, Missing.Value];
+				for (int i = 1; i <= headerRow.Cells.Count; i++)
 				{
-					string str = Convert.ToString(((Range)item.Cells[i, Missing.Value]).get_Value(Missing.Value));
+					string str = Convert.ToString(((Range)headerRow.Cells[i, Missing.Value]).get_Value(Missing.Value));
 					this._columns.Items.Add(str);
 				}
 			}
@@ -87,7 +87,7 @@ namespace Excel2SMS.wins
 		private void _workButton_Click(object sender, EventArgs e)
 		{
 			Range usedRange = ((Worksheet)ExcelAddIn1.Globals.ThisAddIn.Application.ActiveSheet).UsedRange;
-			int count = usedRange.Rows.Count;
+			int rowCount = usedRange.Rows.Count;
 			// DoEvents runs before the message, so the button is off until the message is closed.
 			this._workButton.Enabled = false;
 			// Selected index plus one gives the column number within the used range, not the
@@ -98,9 +98,9 @@ namespace Excel2SMS.wins
 			// The used range is read again after removal so the row count reflects the shrunk
 			// sheet; 10 rows before and 7 after reports 3 removed.
 			usedRange = ((Worksheet)ExcelAddIn1.Globals.ThisAddIn.Application.ActiveSheet).UsedRange;
-			int num = usedRange.Rows.Count;
-			int num1 = count - num;
-			MessageBox.Show(string.Format(this.languageCnt.getValue("remove-repeadted-ok", "Mükerrer kayıtlar silindi, Toplam Silinen kayıt sayısı : {0}"), num1));
+			int remainingRowCount = usedRange.Rows.Count;
+			int removedRow = rowCount - remainingRowCount;
+			MessageBox.Show(string.Format(this.languageCnt.getValue("remove-repeadted-ok", "Mükerrer kayıtlar silindi, Toplam Silinen kayıt sayısı : {0}"), removedRow));
 			this._workButton.Enabled = true;
 		}
 
