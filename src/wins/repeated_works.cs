@@ -274,7 +274,7 @@ namespace Excel2SMS.wins
                 // DoEvents runs during the scan, so the button is off until it ends.
                 this._workButton.Enabled = false;
                 int rowCount = usedRange.Rows.Count, rw;
-                Microsoft.Office.Interop.Excel.Range rr = (Microsoft.Office.Interop.Excel.Range)usedRange.Rows;
+                Microsoft.Office.Interop.Excel.Range rr = usedRange.Rows;
                 // The header row is row 1 and is scanned like any other row, so it only matches a
                 // data row that has the same value.
                 for (rw = 1; rw <= rr.Count; rw++)
@@ -287,7 +287,7 @@ namespace Excel2SMS.wins
                     Microsoft.Office.Interop.Excel.Range cr = currentRange.Cells[System.Reflection.Missing.Value, _columns.SelectedIndex + 1] as Microsoft.Office.Interop.Excel.Range;
                     // Empty cells give null or empty strings and are skipped below, so they are
                     // never marked as duplicates.
-                    String sVal = _isGSM.Checked ? Excel2SMS.code.PortalSecurity.parseGSM(Convert.ToString(cr.Value2), 10) : Convert.ToString(cr.Value2);
+                    String sVal = _isGSM.Checked ? PortalSecurity.parseGSM(Convert.ToString(cr.Value2), 10) : Convert.ToString(cr.Value2);
                     if (!String.IsNullOrEmpty(sVal))
                     {
                         if (_isGSM.Checked)

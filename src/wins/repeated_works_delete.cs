@@ -15,7 +15,7 @@ namespace Excel2SMS.wins
 	/// </summary>
 	public class repeated_works_delete : Form
 	{
-		private Excel2SMS.code.Language languageCnt;
+		private Language languageCnt;
 
 		private IContainer components;
 
@@ -45,7 +45,7 @@ namespace Excel2SMS.wins
 		{
 			this.InitializeComponent();
 			this.workType = WorkType.REMOVE;
-			this.languageCnt = new Excel2SMS.code.Language(this);
+			this.languageCnt = new Language(this);
 			Excel2SMS.code.style.changer.button(this._workButton);
 			if (this.workType == WorkType.FIND)
 			{
@@ -59,7 +59,7 @@ namespace Excel2SMS.wins
 		{
 			this._ts.Text = this.languageCnt.getValue("Excel Sütun adları okunuyor");
 			System.Windows.Forms.Application.DoEvents();
-			Worksheet activeSheet = (Worksheet)ExcelAddIn1.Globals.ThisAddIn.Application.ActiveSheet;
+			Worksheet activeSheet = (Worksheet)Globals.ThisAddIn.Application.ActiveSheet;
 			this._columns.Items.Clear();
 			try
 			{
@@ -86,18 +86,18 @@ namespace Excel2SMS.wins
 
 		private void _workButton_Click(object sender, EventArgs e)
 		{
-			Range usedRange = ((Worksheet)ExcelAddIn1.Globals.ThisAddIn.Application.ActiveSheet).UsedRange;
+			Range usedRange = ((Worksheet)Globals.ThisAddIn.Application.ActiveSheet).UsedRange;
 			int rowCount = usedRange.Rows.Count;
 			// DoEvents runs before the message, so the button is off until the message is closed.
 			this._workButton.Enabled = false;
 			// Selected index plus one gives the column number within the used range, not the
 			// sheet; xlYes keeps the header row out of the comparison.
 			usedRange.RemoveDuplicates(this._columns.SelectedIndex + 1, XlYesNoGuess.xlYes);
-			this._ts.Text = string.Format(this.languageCnt.getValue("Mükkerer Kayıtlar Excel Listesinden Silindi"), new object[0]);
+			this._ts.Text = string.Format(this.languageCnt.getValue("Mükkerer Kayıtlar Excel Listesinden Silindi"));
 			System.Windows.Forms.Application.DoEvents();
 			// The used range is read again after removal so the row count reflects the shrunk
 			// sheet; 10 rows before and 7 after reports 3 removed.
-			usedRange = ((Worksheet)ExcelAddIn1.Globals.ThisAddIn.Application.ActiveSheet).UsedRange;
+			usedRange = ((Worksheet)Globals.ThisAddIn.Application.ActiveSheet).UsedRange;
 			int remainingRowCount = usedRange.Rows.Count;
 			int removedRow = rowCount - remainingRowCount;
 			MessageBox.Show(string.Format(this.languageCnt.getValue("remove-repeadted-ok", "Mükerrer kayıtlar silindi, Toplam Silinen kayıt sayısı : {0}"), removedRow));
