@@ -37,8 +37,7 @@ namespace Excel2SMS.code
             using (WebClient client = new WebClient())
             {
                 var response = client.UploadData(url, toBytes);
-                string result = Encoding.ASCII.GetString(response);
-                return result;
+                return Encoding.ASCII.GetString(response);
             }
         }
 
@@ -52,8 +51,7 @@ namespace Excel2SMS.code
             using (WebClient client = new WebClient())
             {
                 var response = client.UploadData(url, toBytes);
-                var result = Encoding.UTF8.GetString(response);
-                return result;
+                return Encoding.UTF8.GetString(response);
             }
         }
 
@@ -94,8 +92,7 @@ namespace Excel2SMS.code
                 }
             }
 
-            string items = myWebResponse(request);
-            return items;
+            return myWebResponse(request);
         }
 
         private static String myWebResponse(HttpWebRequest request)

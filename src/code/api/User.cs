@@ -31,8 +31,7 @@ namespace Excel2SMS.code.api
         /// </summary>
         public string getJson()
         {
-            string response = Newtonsoft.Json.JsonConvert.SerializeObject(this);
-            return response;
+            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
         }
         /// <summary>
         /// Parameter order is username, vendorcode, password, and all three are strings, so swapped
